@@ -53,8 +53,8 @@ namespace NextUI.BaseUI
             base.OnMouseMove(e);
             if (Interact && e.Button == MouseButtons.Left && _dragPointer != null)
             {
+                // The pointer's new value repaints this control.
                 _dragScale.DragTo(_dragPointer, e.X);
-                Invalidate();
             }
         }
 
@@ -72,14 +72,16 @@ namespace NextUI.BaseUI
         {
             foreach (NextUI.Frame.Frame frame in frames)
             {
-                HorizontalFrame horizontal = frame as HorizontalFrame;
-                foreach (HorizontalScaleBar scale in horizontal?.ScaleCollection ?? new List<HorizontalScaleBar>())
+                if (frame is HorizontalFrame horizontal)
                 {
-                    _dragScale = scale;
-                    _dragPointer = scale.PointerAt(point);
-                    if (_dragPointer != null)
+                    foreach (HorizontalScaleBar scale in horizontal.ScaleCollection)
                     {
-                        return true;
+                        _dragPointer = scale.PointerAt(point);
+                        if (_dragPointer != null)
+                        {
+                            _dragScale = scale;
+                            return true;
+                        }
                     }
                 }
                 if (Press(frame.FrameCollection, point))

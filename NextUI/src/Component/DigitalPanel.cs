@@ -46,12 +46,14 @@ namespace NextUI.Component
 
         internal abstract float Thickness(RectangleF r);
 
+        /// <summary>
+        /// The color the back is filled with.
+        /// </summary>
+        internal virtual Color Back => BackColor;
+
         internal virtual void DrawBack(Graphics g, RectangleF r)
         {
-            using (Brush brush = new SolidBrush(BackColor))
-            {
-                g.FillRectangle(brush, r);
-            }
+            RendererGradient.Fill(g, r, Back);
         }
 
         internal virtual void DrawOver(Graphics g, RectangleF r)
@@ -122,17 +124,17 @@ namespace NextUI.Component
             return FontThickness;
         }
 
+        internal override Color Back => Color.FromArgb(BackOpacity, BackColor);
+
         internal override void DrawBack(Graphics g, RectangleF r)
         {
-            Color back = Color.FromArgb(BackOpacity, BackColor);
             if (EnableGradient)
             {
-                RendererGradient.Fill(g, r, GradientType, back, Color.FromArgb(BackOpacity, EndColor));
-                return;
+                RendererGradient.Fill(g, r, GradientType, Back, Color.FromArgb(BackOpacity, EndColor));
             }
-            using (Brush brush = new SolidBrush(back))
+            else
             {
-                g.FillRectangle(brush, r);
+                base.DrawBack(g, r);
             }
         }
 

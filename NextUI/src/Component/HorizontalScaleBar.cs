@@ -109,16 +109,16 @@ namespace NextUI.Component
         internal void Draw(Graphics g)
         {
             RectangleF bar = new RectangleF(Left, Top, Right - Left, ScaleBarSize);
-            if (Visible && FillGradientType == RendererGradient.GradientType.NONE)
+            if (Visible)
             {
-                using (Brush brush = new SolidBrush(FillColor))
+                if (FillGradientType == RendererGradient.GradientType.NONE)
                 {
-                    g.FillRectangle(brush, bar);
+                    RendererGradient.Fill(g, bar, FillColor);
                 }
-            }
-            else if (Visible)
-            {
-                RendererGradient.Fill(g, bar, FillGradientType, FillColor, ControlPaint.Dark(FillColor));
+                else
+                {
+                    RendererGradient.Fill(g, bar, FillGradientType, FillColor, ControlPaint.Dark(FillColor));
+                }
             }
             foreach (RangeBase range in Range)
             {
@@ -129,8 +129,9 @@ namespace NextUI.Component
             for (int i = 0; i < majors; i++)
             {
                 float value = StartValue + i * step;
-                TickMajor.Draw(g, XOf(value), Top, MajorLength);
-                TickLabel.Draw(g, value, XOf(value), Top);
+                float x = XOf(value);
+                TickMajor.Draw(g, x, Top, MajorLength);
+                TickLabel.Draw(g, value, x, Top);
                 for (int j = 1; i < majors - 1 && j <= MinorTicknumber; j++)
                 {
                     TickMinor.Draw(g, XOf(value + step * j / (MinorTicknumber + 1)), Top, MinorLength);
@@ -168,10 +169,7 @@ namespace NextUI.Component
             }
             else
             {
-                using (Brush brush = new SolidBrush(FillColor))
-                {
-                    g.FillRectangle(brush, r);
-                }
+                RendererGradient.Fill(g, r, FillColor);
             }
             if (EnableBorder)
             {

@@ -51,5 +51,16 @@ namespace NextUI.Renderer
                 g.FillRectangle(brush, r);
             }
         }
+
+        /// <summary>
+        /// Fills with one color, for the parts drawn without a gradient.
+        /// </summary>
+        internal static void Fill(Graphics g, RectangleF r, Color color)
+        {
+            using (Brush brush = new SolidBrush(color))
+            {
+                g.FillRectangle(brush, r);
+            }
+        }
     }
 }
