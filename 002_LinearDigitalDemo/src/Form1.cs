@@ -26,7 +26,7 @@ namespace LinearDigitalDemo
         /// _timer_Tick.
         /// </summary>
         int count = 0;
-        private System.ComponentModel.IContainer components = null;
+        private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
 
         public Form1()
         {
@@ -35,6 +35,10 @@ namespace LinearDigitalDemo
             InitializeComponent();
             _timer.Interval = 500;
             _timer2.Interval = 1000;
+            // Dispose disposes the container, and with it both timers, so no tick reaches a
+            // disposed panel.
+            components.Add(_timer);
+            components.Add(_timer2);
 
             /************************************************/
             // First Meter
@@ -205,10 +209,10 @@ namespace LinearDigitalDemo
             bar4.ScaleBarSize = 4;
             bar4.OffsetFromFrame = 160;
             bar4.FillColor = Color.White;
-            bar4.StartValue = 1;
-            bar4.EndValue = 23;
+            bar4.StartValue = 0;
+            bar4.EndValue = 24;
             bar4.MinorTicknumber = 4;
-            bar4.MajorTickNumber = 12;
+            bar4.MajorTickNumber = 13;
             //set tick 
             bar4.TickMinor.Width = 2;
 
