@@ -298,16 +298,16 @@ namespace LinearDigitalDemo
             // Read once so that all three pointers and labels come from the same instant. Separate
             // reads could straddle a minute or hour change.
             DateTime date_time = DateTime.Now;
-            (((HorizontalFrame)baseUI2.Frame[0])).ScaleCollection[0].Pointer[0].Value = date_time.Second;
-            ((NextUI.Frame.Frame)((HorizontalFrame)baseUI2.Frame[0])).FrameLabelCollection[0].LabelText
+            ((HorizontalFrame)baseUI2.Frame[0]).ScaleCollection[0].Pointer[0].Value = date_time.Second;
+            baseUI2.Frame[0].FrameLabelCollection[0].LabelText
                 = date_time.Second + " Seconds";
 
-            (((HorizontalFrame)baseUI2.Frame[0])).ScaleCollection[1].Pointer[0].Value = date_time.Minute;
-            ((NextUI.Frame.Frame)((HorizontalFrame)baseUI2.Frame[0])).FrameLabelCollection[1].LabelText
+            ((HorizontalFrame)baseUI2.Frame[0]).ScaleCollection[1].Pointer[0].Value = date_time.Minute;
+            baseUI2.Frame[0].FrameLabelCollection[1].LabelText
                 = date_time.Minute + " Minutes";
 
             ((HorizontalFrame)baseUI2.Frame[0]).ScaleCollection[2].Pointer[0].Value = date_time.Hour;
-            ((NextUI.Frame.Frame)((HorizontalFrame)baseUI2.Frame[0])).FrameLabelCollection[2].LabelText
+            baseUI2.Frame[0].FrameLabelCollection[2].LabelText
                 = date_time.Hour + " Hours";
         }
         void _timer_Tick(object sender, EventArgs e)
@@ -322,7 +322,7 @@ namespace LinearDigitalDemo
             // tick moves the text left by one character.
             string s = _msg.Substring(count);
 
-            ((NextUI.Frame.NumericalFrame)((NextUI.Frame.HorizontalFrame)baseUI1.Frame[0]).FrameCollection[1]).Indicator.DisplayValue = s;
+            ((NextUI.Frame.NumericalFrame)baseUI1.Frame[0].FrameCollection[1]).Indicator.DisplayValue = s;
             count++;
 
         }
@@ -334,8 +334,8 @@ namespace LinearDigitalDemo
         /// </summary>
         void bar_Drag(object sender, float value)
         {
-            ((LinearRange)((NextUI.Frame.HorizontalFrame)baseUI1.Frame[0]).ScaleCollection[0].Range[0]).EndValue = value;
-            ((NextUI.Frame.NumericalFrame)((NextUI.Frame.HorizontalFrame)baseUI1.Frame[0]).FrameCollection[0]).Indicator.DisplayValue = Convert.ToString(value);
+            ((NextUI.Frame.HorizontalFrame)baseUI1.Frame[0]).ScaleCollection[0].Range[0].EndValue = value;
+            ((NextUI.Frame.NumericalFrame)baseUI1.Frame[0].FrameCollection[0]).Indicator.DisplayValue = Convert.ToString(value);
 
 
 
