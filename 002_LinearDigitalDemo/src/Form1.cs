@@ -320,9 +320,7 @@ namespace LinearDigitalDemo
             }
             // Shows the tail from count onward. For example, count 9 gives "cool    ", so each
             // tick moves the text left by one character.
-            string s = _msg.Substring(count);
-
-            ((NextUI.Frame.NumericalFrame)baseUI1.Frame[0].FrameCollection[1]).Indicator.DisplayValue = s;
+            ((NextUI.Frame.NumericalFrame)baseUI1.Frame[0].FrameCollection[1]).Indicator.DisplayValue = _msg.Substring(count);
             count++;
 
         }
