@@ -232,22 +232,22 @@ namespace LinearDigitalDemo
 
 
             //Create Pointer
-            HorizontalPointer b2p2 = new HorizontalPointer(f2);
-            b2p2.PointerPosition = HorizontalPointer.Position.Outside;
-            b2p2.BasePointer.Length = 15;
-            b2p2.BasePointer.FillColor = Color.Red;
-            b2p2.BasePointer.Shadow.Offset = 3;
-            bar2.Pointer.Add(b2p2);
+            HorizontalPointer bp2 = new HorizontalPointer(f2);
+            bp2.PointerPosition = HorizontalPointer.Position.Outside;
+            bp2.BasePointer.Length = 15;
+            bp2.BasePointer.FillColor = Color.Red;
+            bp2.BasePointer.Shadow.Offset = 3;
+            bar2.Pointer.Add(bp2);
 
             //Create Pointer
-            HorizontalPointer b2p = new HorizontalPointer(f2);
-            b2p.PointerPosition = HorizontalPointer.Position.Outside;
-            b2p.BasePointer.Length = 15;
-            b2p.BasePointer.FillColor = Color.DarkBlue;
-            b2p.BasePointer.Shadow.Offset = 3;
+            HorizontalPointer bp3 = new HorizontalPointer(f2);
+            bp3.PointerPosition = HorizontalPointer.Position.Outside;
+            bp3.BasePointer.Length = 15;
+            bp3.BasePointer.FillColor = Color.DarkBlue;
+            bp3.BasePointer.Shadow.Offset = 3;
 
 
-            bar3.Pointer.Add(b2p);
+            bar3.Pointer.Add(bp3);
 
             HorizontalPointer bp4 = new HorizontalPointer(f2);
             bp4.PointerPosition = HorizontalPointer.Position.Outside;
